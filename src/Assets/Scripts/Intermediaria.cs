@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections;
+
+public class Intermediaria : MonoBehaviour {
+
+	public float DelayTransicao;
+
+	void Start()
+	{
+		StartCoroutine ("Wait");
+	}
+
+	IEnumerator Wait()
+	{
+		yield return new WaitForSeconds(DelayTransicao);
+		Application.LoadLevel(Application.loadedLevel + 1);
+	}
+
+}

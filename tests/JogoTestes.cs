@@ -109,4 +109,12 @@ public class JogoTestes
 		Carregar(12, 2.5f);
 		Assert.Equal("Inicio", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void CliqueComSlotsCheiosNaoMudaNada()
+	{
+		Carregar(1);
+		Enviar("OnMouseDown", "Livro", "Chave", "Vela", "Verifica", "Livro", "Vela", "Chave");
+		Assert.Equal(new[] { X("slot0"), X("slot1"), -3f }, new[] { X("Livro"), X("Vela"), X("Chave") });
+	}
 }

@@ -31,13 +31,13 @@ public class SelecionarItem : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		selecionado = !selecionado;
-	
 		int slotVazio = slotsManager.GetComponent<SlotsManager>().slotVazio;
 		bool slotsCheios = slotsManager.GetComponent<SlotsManager>().slotsCheios;
 
 		if (!slotsCheios)
 		{
+			selecionado = !selecionado;
+
 			if (selecionado)
 			{
 				slotsManager.GetComponent<SlotsManager>().slots [slotVazio] = this.gameObject;

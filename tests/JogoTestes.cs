@@ -85,7 +85,7 @@ public class JogoTestes
 		Enviar("OnMouseDown", "Vela", "Chave", "Verifica");
 		Assert.Equal("Intermediaria", Application.loadedLevelName);
 		Carregar(11);
-		Enviar("OnMouseDown", "Verifica");
+		Enviar("OnMouseDown", "Livro", "Chave", "Verifica", "Verifica");
 		Assert.Equal("Final", Application.loadedLevelName);
 	}
 

@@ -43,8 +43,7 @@ public class Verifica : MonoBehaviour {
 
 			}
 		}
-
-		if (Application.loadedLevelName == "Charada6")
+		else if (Application.loadedLevelName == "Charada6")
 		{
 			if (slots[0] == null && slots[1] == null || slots[1] == null && slots[0] == null)
 			{

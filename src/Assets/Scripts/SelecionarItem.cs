@@ -41,7 +41,7 @@ public class SelecionarItem : MonoBehaviour {
 			if (selecionado)
 			{
 				slotsManager.GetComponent<SlotsManager>().slots [slotVazio] = this.gameObject;
-				Vector3 slotPos = GameObject.Find("slot"+slotVazio+"").transform.position;
+				Vector3 slotPos = GameObject.Find("slot"+slotVazio).transform.position;
 				transform.position = slotPos;
 				slotAtual = slotVazio;
 			}

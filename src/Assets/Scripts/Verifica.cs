@@ -45,7 +45,7 @@ public class Verifica : MonoBehaviour {
 		}
 		else if (Application.loadedLevelName == "Charada6")
 		{
-			if (slots[0] == null && slots[1] == null || slots[1] == null && slots[0] == null)
+			if (slots[0] == null && slots[1] == null)
 			{
 				Application.LoadLevel(Application.loadedLevel + 1);
 			}
